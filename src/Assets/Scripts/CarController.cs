@@ -1,0 +1,63 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class CarController : MonoBehaviour {
+	void Start () {
+        rb = GetComponent<Rigidbody>();
+        rb.centerOfMass = new Vector3(0, -0.7f, 0);
+	}
+	
+	void Update () {
+        float currSpeed = Vector3.Dot(rb.velocity, transform.forward);
+
+        float mF = motorForce * 5.0f / (1 + 0.2f * Mathf.Abs(currSpeed));
+
+        if (currSpeed >= maxSpeed) {
+            mF = 0;
+        }
+
+        if (reverse.reverse == true) {
+            mF = -mF;
+        }
+
+        float mf = throttle.val * mF;
+        float sf = controller.angle * steerForce;
+        
+        wheelFL.motorTorque = mf;
+        wheelFR.motorTorque = mf;
+        wheelRL.motorTorque = mf;
+        wheelRR.motorTorque = mf;
+
+        wheelFL.steerAngle = sf;
+        wheelFR.steerAngle = sf;
+
+        if (brake.brake == true) {
+            wheelRL.brakeTorque = brakeForce;
+            wheelRR.brakeTorque = brakeForce;
+        } else {
+            wheelRL.brakeTorque = 0;
+            wheelRR.brakeTorque = 0;
+        }
+	}
+
+    public WheelCollider wheelFL;
+    public WheelCollider wheelFR;
+    public WheelCollider wheelRL;
+    public WheelCollider wheelRR;
+
+    public SteerController controller;
+    public ThrottleController throttle;
+    public ReverseController reverse;
+    public BrakeController brake;
+
+    public float motorForce = 1000;
+    public float steerForce = 20;
+    public float brakeForce = 50000;
+
+    public float maxSpeed = 15;
+
+    private Rigidbody rb;
+
+    public Text lblSpeed;
+    public Text lblForce;
+}

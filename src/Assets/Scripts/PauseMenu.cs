@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class PauseMenu : MonoBehaviour {
+
+	void Start () {
+	
+	}
+	
+	void Update () {
+	
+	}
+}

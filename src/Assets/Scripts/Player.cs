@@ -1,0 +1,13 @@
+using UnityEngine;
+
+public class Player : MonoBehaviour {
+	public bool inCar;
+
+	void Start () {
+	
+	}
+	
+	void Update () {
+	
+	}
+}
