@@ -56,9 +56,11 @@ public static class Program {
                 bool down = !touches.TryGetValue(w[1], out pointer);
                 if (down) touches[w[1]] = pointer = new PointerEventData();
                 pointer.position = new Vector2(Number(w[2]), Number(w[3]));
-                if (down && target.GetComponent<IPointerDownHandler>() != null) target.GetComponent<IPointerDownHandler>().OnPointerDown(pointer);
+                IPointerDownHandler handler = target.GetComponent<IPointerDownHandler>();
+                if (down && handler != null) handler.OnPointerDown(pointer);
             } else if (w[0] == "release") {
-                if (touches.Remove(w[1], out pointer) && target.GetComponent<IPointerUpHandler>() != null) target.GetComponent<IPointerUpHandler>().OnPointerUp(pointer);
+                IPointerUpHandler handler = target.GetComponent<IPointerUpHandler>();
+                if (touches.Remove(w[1], out pointer) && handler != null) handler.OnPointerUp(pointer);
             } else if (w[0] == "enter" || w[0] == "leave") {
                 target.SendMessage(w[0] == "enter" ? "OnTriggerEnter" : "OnTriggerExit", other.GetComponent<Collider>(), SendMessageOptions.DontRequireReceiver);
             } else if (w[0] == "hit") {

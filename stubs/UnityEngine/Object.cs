@@ -139,13 +139,12 @@ namespace UnityEngine {
     // Local position and rotation under the parent; world values through the parent chain (no scale).
     public class Transform : Component, IEnumerable {
         public Vector3 localPosition;
-        public Quaternion localRotation = Quaternion.identity;
+        internal Quaternion localRotation = Quaternion.identity;
         Transform parentTransform;
         internal List<Transform> children = new List<Transform>();
 
         public Transform parent {
             get { return parentTransform; }
-            set { SetParent(value); }
         }
 
         public void SetParent(Transform newParent) {
