@@ -37,7 +37,9 @@ public class AdsTests : GameTest {
         output = Play("click GameController Restart");
         Assert.Contains("interstitial shown", output);
         Assert.DoesNotContain("Requesting large banner", output);
-        Assert.Contains("Requesting large banner", Play("wait 0.02"));
+        output = Play("wait 0.02");
+        Assert.Contains("interstitial destroyed", output);
+        Assert.Contains("Requesting large banner", output);
         Assert.Contains("defaultZone video played", Play("click GameController Restart"));
         Get<AdsController>("AdsController").showAdsOnLoad = false;
         output = Play("click GameController Restart");

@@ -19,7 +19,7 @@ public class MenuTests : GameTest {
         Assert.Equal(3, PlayerPrefs.GetInt("numUnlocked"));
     }
 
-    // Also the ads' job on quit: the first quit is cancelled and shows a video, one a second later goes through.
+    // Also the ads' job on quit: the quit is put off to show a video, then goes through a second later.
     [Fact]
     public void EscapeAsksThenQuitsAfterTheVideo() {
         Play("key Escape");
@@ -27,9 +27,9 @@ public class MenuTests : GameTest {
         string output = Play("key Escape");
         Assert.False(Host.quit);
         Assert.Contains("rewardedVideoZone video played to its end", output);
-        Play("wait 0.9", "key Escape");
+        Play("wait 0.9");
         Assert.False(Host.quit);
-        Play("wait 0.2", "key Escape");
+        Play("wait 0.2");
         Assert.True(Host.quit);
     }
 

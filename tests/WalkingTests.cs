@@ -21,6 +21,7 @@ public class WalkingTests : GameTest {
         Assert.Equal(0.4f, animator.GetFloat("Direction"), 4);
         Play("touch Joystick 165 150");
         Assert.Equal(0.15f, joystick.axisX, 4);
+        Assert.Equal(165f, joystick.joystick.position.x, 3);
         Play("wait 1");
         Assert.Equal(0, animator.GetFloat("Direction"));
         Play("release Joystick");
@@ -64,11 +65,13 @@ public class WalkingTests : GameTest {
         Assert.True(Shown("GetIn"));
         Play("leave CarDoor Player");
         Assert.False(Shown("GetIn"));
+        Play("enter CarDoor Player", "enter CarDoor PlayerCar", "leave CarDoor PlayerCar");
+        Assert.True(Shown("GetIn"));
 
         CarEnter door = Get<CarEnter>("CarDoor");
         RCCEnterExitCar car = door.car;
         door.car = null;
-        Play("enter CarDoor Player", "click CarDoor EnterCar");
+        Play("click CarDoor EnterCar");
         Assert.True(Shown("GetIn") && !Get<Player>("Player").inCar);
         door.car = car;
         Play("click CarDoor EnterCar");

@@ -82,6 +82,7 @@ namespace GoogleMobileAds.Api {
 
         public void Destroy() {
             loaded = false;
+            Debug.Log("Google Mobile Ads: interstitial destroyed");
         }
     }
 }

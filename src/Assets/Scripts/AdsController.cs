@@ -85,7 +85,11 @@ public class AdsController : MonoBehaviour {
             topBanner.Destroy();
         }
 
+#if UNITY_IOS
+        string adUnitId = topBannerUnitIdIOS;
+#else
         string adUnitId = topBannerUnitIdAndroid;
+#endif
 
         AdPosition pos;
 
@@ -152,7 +156,15 @@ public class AdsController : MonoBehaviour {
 
     #region Large Banner
     public void InitLargeBanner() {
+        if (largeBanner != null) {
+            largeBanner.Destroy();
+        }
+
+#if UNITY_IOS
+        string adUnitId = largeBannerUnitIdIOS;
+#else
         string adUnitId = largeBannerUnitIdAndroid;
+#endif
 
         largeBanner = new InterstitialAd(adUnitId);      
 
@@ -413,6 +425,7 @@ public class AdsController : MonoBehaviour {
         yield return new WaitForSeconds(1.0f);
 
         quiting = true;
+        Application.Quit();
     }
 
 

@@ -30,8 +30,9 @@ public class CarEnter : Trigger {
     }
 
     public override void EnterHandler(GameObject obj) {
-        player = obj.GetComponent<Player>();
-        if (player != null) {
+        Player other = obj.GetComponent<Player>();
+        if (other != null) {
+            player = other;
             if (player.inCar == false) {
                 getInButton.gameObject.SetActive(true);
             }
@@ -39,8 +40,7 @@ public class CarEnter : Trigger {
     }
 
     public override void ExitHandler(GameObject obj) {
-        player = obj.GetComponent<Player>();
-        if (player != null) {
+        if (obj.GetComponent<Player>() != null) {
             getInButton.gameObject.SetActive(false);
             player = null;
         }

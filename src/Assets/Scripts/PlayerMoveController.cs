@@ -36,8 +36,8 @@ public class PlayerMoveController : MonoBehaviour, IPointerDownHandler, IPointer
 				dir *= mag / radius;
 				axisX = dir.x;
 				axisY = dir.y;
-				joystick.position = new Vector3(controllerOrigin.x + axisX * mag,
-				                                controllerOrigin.y + axisY * mag, 0);
+				joystick.position = new Vector3(controllerOrigin.x + axisX * radius,
+				                                controllerOrigin.y + axisY * radius, 0);
 			}
 		}
 		else {
