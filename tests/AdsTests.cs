@@ -53,7 +53,6 @@ public class AdsTests : GameTest {
         Get<Timer>("Timer").timer = 1000;
         Assert.Equal(1, Count(Play("wait 1.1"), "defaultZone video"));
         Get<Ader>("Ader").anotherMode = true;
-        AdsController.Instance().onVideoFinished = null;
         string output = Play("wait 121");
         Assert.Equal((1, 3), (Count(output, "rewardedVideoZone video"), Count(output, "defaultZone video")));
     }

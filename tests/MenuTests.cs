@@ -33,6 +33,14 @@ public class MenuTests : GameTest {
         Assert.True(Host.quit);
     }
 
+    // After a level left from its pause menu, the quit video unlocks nothing and the quit still goes through.
+    [Fact]
+    public void QuitAfterLeavingAPausedLevel() {
+        Play("click Menu Play", "click LevelSelect StartLevel 0", "key Escape", "key Escape", "key Escape", "key Escape", "key Escape", "wait 1.1");
+        Assert.True(Host.quit);
+        Assert.Equal((1, 0), (PlayerPrefs.GetInt("numUnlocked"), PlayerPrefs.GetInt("lvl2")));
+    }
+
     [Fact]
     public void LinksOpenBothAddresses() {
         GoToURL links = Get<GoToURL>("Links");

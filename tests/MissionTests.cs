@@ -82,6 +82,8 @@ public class MissionTests : GameTest {
         Assert.Equal(0, timer.timer);
         Assert.True(Shown("Fail") && !Shown("Next") && !Shown("Excellent"));
         Assert.Equal("Total Earnings: 40 $", Get<WinFailMenu>("WinFailMenu").lblTotalEarnings.text);
+        Play("click GameController SelectLevelMenu");
+        Assert.Equal(1, Time.timeScale);
     }
 
     [Fact]

@@ -374,6 +374,7 @@ public class AdsController : MonoBehaviour {
 
     void OnLevelWasLoaded(int level) {
         currentScene = level;
+        onVideoFinished = null;
 
         Log("Level loaded " + level + " " + showAdsOnLoad + " " + (level < showAds.Count && showAds[level]));
 

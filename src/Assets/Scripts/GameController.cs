@@ -41,6 +41,7 @@ public class GameController : MonoBehaviour {
 	void Update () {
 		if (Input.GetKeyDown(KeyCode.Escape)) {
 			if (pauseMenu.gameObject.activeSelf) {
+				Time.timeScale = 1;
 				Application.LoadLevel("LevelSelectScene");
 			}
 			else {
@@ -81,6 +82,7 @@ public class GameController : MonoBehaviour {
 	}
 
 	public void SelectLevelMenu() {
+		Time.timeScale = 1;
 		Application.LoadLevel("LevelSelectScene");
 	}
 
