@@ -41,8 +41,7 @@ public class GameController : MonoBehaviour {
 	void Update () {
 		if (Input.GetKeyDown(KeyCode.Escape)) {
 			if (pauseMenu.gameObject.activeSelf) {
-				Time.timeScale = 1;
-				Application.LoadLevel("LevelSelectScene");
+				SelectLevelMenu();
 			}
 			else {
 				Pause();
