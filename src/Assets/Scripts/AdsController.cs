@@ -39,9 +39,9 @@ public class AdsController : MonoBehaviour {
 
     // Console
 
-    public UnityEngine.UI.Text      console;
+    public Text      console;
 
-    private bool quiting = false;
+    private bool quitting = false;
 
     public static AdsController Instance() {
         if (instance == null) {
@@ -110,7 +110,7 @@ public class AdsController : MonoBehaviour {
 
         topBanner.AdLoaded += TopBannerLoaded;
         topBanner.AdOpened += TopBannerOpened;
-        topBanner.AdFailedToLoad += TopBanneFailedToLoad;
+        topBanner.AdFailedToLoad += TopBannerFailedToLoad;
         topBanner.AdClosed += TopBannerClosed;
     }
 
@@ -131,7 +131,7 @@ public class AdsController : MonoBehaviour {
 
     }
 
-    public void TopBanneFailedToLoad(object sender, AdFailedToLoadEventArgs args) {
+    public void TopBannerFailedToLoad(object sender, AdFailedToLoadEventArgs args) {
         ShowTopBanner();
     }
 
@@ -407,7 +407,7 @@ public class AdsController : MonoBehaviour {
     }
 
     void OnApplicationQuit() {
-        if (quiting == false) {
+        if (quitting == false) {
             Application.CancelQuit();
 
             if (coroutineRunning == false) {
@@ -425,7 +425,7 @@ public class AdsController : MonoBehaviour {
 
         yield return new WaitForSeconds(1.0f);
 
-        quiting = true;
+        quitting = true;
         Application.Quit();
     }
 
