@@ -16,17 +16,17 @@ public class WinFailMenu : MonoBehaviour {
 		
 	}
 
-	void SetStars(int n, int totalEarnings) {
-		lblEarning.text = "Earning: " + n + " $";
+	void SetEarnings(int earning, int totalEarnings) {
+		lblEarning.text = "Earning: " + earning + " $";
 		lblTotalEarnings.text = "Total Earnings: " + totalEarnings + " $";
 	}
 
-	public void ShowWin(int n, int totalEarnings) {
+	public void ShowWin(int earning, int totalEarnings) {
 		excellent.gameObject.SetActive(true);
 		fail.gameObject.SetActive(false);
 		this.gameObject.SetActive(true);
 		btnNext.gameObject.SetActive(true);
-		SetStars(n, totalEarnings);
+		SetEarnings(earning, totalEarnings);
 	}
 
 	public void ShowFail(int totalEarnings) {
@@ -34,7 +34,7 @@ public class WinFailMenu : MonoBehaviour {
 		fail.gameObject.SetActive(true);
 		this.gameObject.SetActive(true);
 		btnNext.gameObject.SetActive(false);
-		SetStars(0, totalEarnings);
+		SetEarnings(0, totalEarnings);
 	}
 
 	public void Hide() {
