@@ -35,14 +35,14 @@ public class CameraFollower : MonoBehaviour {
         }
 
         if (collide == false) {
-            float vel = 1 - 1 / (1 + 10 * Time.fixedDeltaTime);
-            transform.position = Vector3.Slerp(transform.position, target.position + target.rotation * distance, vel);
+            float blend = 1 - 1 / (1 + 10 * Time.fixedDeltaTime);
+            transform.position = Vector3.Slerp(transform.position, target.position + target.rotation * distance, blend);
 
             Quaternion rot = transform.rotation;
             transform.LookAt(target);
 
-            vel = 1 - 1 / (1 + 3 * Time.fixedDeltaTime);
-            transform.rotation = Quaternion.Slerp(rot, transform.rotation, vel);
+            blend = 1 - 1 / (1 + 3 * Time.fixedDeltaTime);
+            transform.rotation = Quaternion.Slerp(rot, transform.rotation, blend);
         }
     }
 
@@ -56,15 +56,15 @@ public class CameraFollower : MonoBehaviour {
         }
 
         if (collide == false) {
-            float vel = 1 - 1 / (1 + 10 * Time.deltaTime);
+            float blend = 1 - 1 / (1 + 10 * Time.deltaTime);
 
-            transform.position = Vector3.Slerp(transform.position, target.position + target.rotation * distance, vel);
+            transform.position = Vector3.Slerp(transform.position, target.position + target.rotation * distance, blend);
 
             Quaternion rot = transform.rotation;
             transform.LookAt(target);
 
-            vel = 1 - 1 / (1 + 3 * Time.deltaTime);
-            transform.rotation = Quaternion.Slerp(rot, transform.rotation, vel);
+            blend = 1 - 1 / (1 + 3 * Time.deltaTime);
+            transform.rotation = Quaternion.Slerp(rot, transform.rotation, blend);
         }
 	}
 

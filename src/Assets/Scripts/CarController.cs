@@ -10,26 +10,26 @@ public class CarController : MonoBehaviour {
 	void Update () {
         float currSpeed = Vector3.Dot(rb.velocity, transform.forward);
 
-        float mF = motorForce * 5.0f / (1 + 0.2f * Mathf.Abs(currSpeed));
+        float force = motorForce * 5.0f / (1 + 0.2f * Mathf.Abs(currSpeed));
 
         if (currSpeed >= maxSpeed) {
-            mF = 0;
+            force = 0;
         }
 
         if (reverse.reverse == true) {
-            mF = -mF;
+            force = -force;
         }
 
-        float mf = throttle.val * mF;
-        float sf = controller.angle * steerForce;
+        float torque = throttle.val * force;
+        float steer = controller.angle * steerForce;
         
-        wheelFL.motorTorque = mf;
-        wheelFR.motorTorque = mf;
-        wheelRL.motorTorque = mf;
-        wheelRR.motorTorque = mf;
+        wheelFL.motorTorque = torque;
+        wheelFR.motorTorque = torque;
+        wheelRL.motorTorque = torque;
+        wheelRR.motorTorque = torque;
 
-        wheelFL.steerAngle = sf;
-        wheelFR.steerAngle = sf;
+        wheelFL.steerAngle = steer;
+        wheelFR.steerAngle = steer;
 
         if (brake.brake == true) {
             wheelRL.brakeTorque = brakeForce;

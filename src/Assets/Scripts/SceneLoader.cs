@@ -30,8 +30,7 @@ public class SceneLoader : MonoBehaviour {
 
 		AsyncOperation ao = Application.LoadLevelAsync(name);
 		while (!ao.isDone) {
-			float progressVal = ao.progress;
-			progress.SetVal(progressVal);
+			progress.SetVal(ao.progress);
 			yield return null;
 		}
 	}
